@@ -94,11 +94,15 @@ namespace FtpSamples
 
 			client.Config.DataConnectionType = info.PasvMode ? FtpDataConnectionType.AutoPassive : FtpDataConnectionType.AutoActive;
 			if (info.Utf8Encoding)
+			{
 				client.Encoding = Encoding.UTF8;
+			}
 			client.Config.EncryptionMode = (FtpEncryptionMode)info.SecurityMode;
 			client.Config.EncryptAuthenticationOnly = info.ClearCommandChannel;
 			if (info.Certificate != string.Empty)
+			{
 				client.Config.ClientCertificates.Add(X509CertificateLoader.LoadPkcs12FromFile(info.Certificate, null));
+			}
 			client.ValidateCertificate += ShowCertificate;
 			return client;
 		}

@@ -18,7 +18,9 @@ namespace FtpSamples
 				{
 					int pos = line.IndexOf('=');
 					if (pos > 0)
+					{
 						values[line.Substring(0, pos)] = line.Substring(pos + 1);
+					}
 				}
 			}
 			return values;
