@@ -11,12 +11,12 @@ namespace FtpSamples
 		private int _port;
 		private string _username;
 		private string _password;
-		private string _remoteFile;
-		private string _localDir;
-		private string _remoteDir;
-		private string _localFile;
+		private string _remoteFileDownload;
+		private string _localFileDownload;
+		private string _remoteFileUpload;
+		private string _localFileUpload;
 		private bool _pasvMode;
-		private bool _encoding;
+		private bool _utf8Encoding;
 		private CompressionLevel _compressionLevel;
 		private string _proxyServer;
 		private int _proxyPort;
@@ -81,11 +81,11 @@ namespace FtpSamples
 		{
 			get
 			{
-				return _remoteFile;
+				return _remoteFileDownload;
 			}
 			set
 			{
-				_remoteFile = value;
+				_remoteFileDownload = value;
 			}
 		}
 
@@ -93,11 +93,11 @@ namespace FtpSamples
 		{
 			get
 			{
-				return _localDir;
+				return _localFileDownload;
 			}
 			set
 			{
-				_localDir = value;
+				_localFileDownload = value;
 			}
 		}
 
@@ -105,11 +105,11 @@ namespace FtpSamples
 		{
 			get
 			{
-				return _remoteDir;
+				return _remoteFileUpload;
 			}
 			set
 			{
-				_remoteDir = value;
+				_remoteFileUpload = value;
 			}
 		}
 
@@ -117,11 +117,11 @@ namespace FtpSamples
 		{
 			get
 			{
-				return _localFile;
+				return _localFileUpload;
 			}
 			set
 			{
-				_localFile = value;
+				_localFileUpload = value;
 			}
 		}
 
@@ -141,11 +141,11 @@ namespace FtpSamples
 		{
 			get
 			{
-				return _encoding;
+				return _utf8Encoding;
 			}
 			set
 			{
-				_encoding = value;
+				_utf8Encoding = value;
 			}
 		}
 
