@@ -298,12 +298,12 @@ namespace FtpSamples
 			Util.SaveProperty("ProxyUser", ProxyUser);
 			Util.SaveProperty("ProxyPassword", ProxyPassword);
 			Util.SaveProperty("ProxyDomain", ProxyDomain);
-			Util.SaveProperty("ProxyType", (int)(ProxyType));
-			Util.SaveProperty("ProxyMethod", (int)(ProxyMethod));
+			Util.SaveProperty("ProxyType", (int)ProxyType);
+			Util.SaveProperty("ProxyMethod", (int)ProxyMethod);
 			Util.SaveProperty("Certificate", Certificate);
-			Util.SaveProperty("Security", (int)(SecurityMode));
+			Util.SaveProperty("Security", (int)SecurityMode);
 			Util.SaveProperty("CCC", ClearCommandChannel);
-			Util.SaveProperty("CompressionLevel", (int)(_compressionLevel));
+			Util.SaveProperty("CompressionLevel", (int)_compressionLevel);
 		}
 
 		public static LoginInfo LoadConfig()
@@ -314,9 +314,9 @@ namespace FtpSamples
 			info.UserName = (string)Util.GetProperty("UserName", string.Empty);
 			info.Password = (string)Util.GetProperty("Password", string.Empty);
 			info.RemoteFileDownload = (string)Util.GetProperty("RemoteFileDownload", @"/Uncompressed.dat");
-			info.LocalFileDownload = (string)Util.GetProperty("LocalFileDownload", (AppDomain.CurrentDomain.BaseDirectory + @"Compressed.zlib"));
+			info.LocalFileDownload = (string)Util.GetProperty("LocalFileDownload", AppDomain.CurrentDomain.BaseDirectory + @"Compressed.zlib");
 			info.RemoteFileUpload = (string)Util.GetProperty("RemoteFileUpload", @"/Uncompressed.dat");
-			info.LocalFileUpload = (string)Util.GetProperty("LocalFileUpload", (AppDomain.CurrentDomain.BaseDirectory + @"Compressed.zlib"));
+			info.LocalFileUpload = (string)Util.GetProperty("LocalFileUpload", AppDomain.CurrentDomain.BaseDirectory + @"Compressed.zlib");
 			info.PasvMode = Util.GetProperty("PASVMode", "True").ToString() == "True";
 			info.Utf8Encoding = (string)Util.GetProperty("Encoding", "False") == "True";
 			info.ProxyServer = (string)Util.GetProperty("ProxyServer", string.Empty);
